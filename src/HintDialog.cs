@@ -84,7 +84,7 @@ public abstract class HintDialog : MonoBehaviour
     /// <param name="eHint"></param>
     /// <param name="jAnswer"></param>
     /// <param name="eAnswer"></param>
-    protected void showText(string jHint, string eHint, string jAnswer, string eAnswer)
+    protected void showText(string jHint, string eHint, string jAnswer = null, string eAnswer = null)
     {
         bool isJapanese = Application.systemLanguage == SystemLanguage.Japanese;
         hintText.text = isJapanese ? jHint : eHint;

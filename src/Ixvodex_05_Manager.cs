@@ -29,7 +29,7 @@ public class Ixvodex_05_Manager : FlagAfterUseRoomManager
 		var isLogicStatus = SingletonMonoBehaviour<DataManager>.Instance.IsClearFlag(flagParam.LogicFlag);
 
 		// アイテムのクリア状況を取得する
-		UseItemTypes useItem = useParam.ItemType;
+		ItemTypes useItem = useParam.ItemType;
 		// Uses the DataManager use record directly rather than WasItemUsed with a flag.
 		var isUsedItem = SingletonMonoBehaviour<DataManager>.Instance.UsedItem(useItem);
 

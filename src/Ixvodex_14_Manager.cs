@@ -80,7 +80,7 @@ public class Ixvodex_14_Manager : BaseRoomManager
 		var afterImage = usedLightParam.BeforeSprite;
 
 		// アイテムのクリア状況を取得する
-		UseItemTypes useLightItem = usedLightParam.ItemType;
+		ItemTypes useLightItem = usedLightParam.ItemType;
 		// The DataManager use record decides the picture, separate from the UsedFlag given to
 		// UsedItem.
 		var isUsedLight = SingletonMonoBehaviour<DataManager>.Instance.UsedItem(useLightItem);
@@ -89,7 +89,7 @@ public class Ixvodex_14_Manager : BaseRoomManager
 		var isFlag = SingletonMonoBehaviour<DataManager>.Instance.IsClearFlag(flagParam.LogicFlag);
 
 		//レバーのクリア状況
-		UseItemTypes useLeverItem = usedLeverParam.ItemType;
+		ItemTypes useLeverItem = usedLeverParam.ItemType;
 		// Lever use outranks everything else, so once set it decides the picture.
 		var isUsedLever = SingletonMonoBehaviour<DataManager>.Instance.UsedItem(useLeverItem);
 
