@@ -120,6 +120,7 @@ public static class Scenes
         Set(seObject.AddComponent<SoundEffectManager>(), "SeAudioSource", seObject.AddComponent<AudioSource>(),
             "SeAudioClips", Enum.GetNames(typeof(SoundEffectTypes)).Select(n => new AudioClip("se." + n)).ToList());
         var mixer = new AudioMixer("Mixer");
+        mixer.SetFloat("masterVolume", 0);
         Set(Obj("AudioManager").AddComponent<AudioManager>(), "audioMixer", mixer,
             "volumeDownSnapshot", new AudioMixerSnapshot(mixer, "VolumeDown", new Dictionary<string, float> { ["masterVolume"] = -20 }),
             "volumeUpSnapshot", new AudioMixerSnapshot(mixer, "VolumeUp", new Dictionary<string, float> { ["masterVolume"] = 0 }));
