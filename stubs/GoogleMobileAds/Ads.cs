@@ -54,7 +54,7 @@ namespace GoogleMobileAds.Api
     /// <summary>What every ad kind shares: its unit and whether a load succeeded.</summary>
     public abstract class Ad
     {
-        protected readonly string adUnitId;
+        protected string adUnitId;
         protected bool loaded;
 
         protected Ad(string adUnitId)
@@ -161,18 +161,16 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
-            unit = adUnitId;
+            this.adUnitId = adUnitId;
             Load("rewarded video");
         }
-
-        private string unit;
 
         public void Show()
         {
             if (loaded)
             {
                 loaded = false;
-                Debug.Log("Ad: rewarded video " + unit + " shown to the end");
+                Debug.Log("Ad: rewarded video " + adUnitId + " shown to the end");
                 OnAdRewarded?.Invoke(this, new Reward { Type = "hint", Amount = 1 });
                 OnAdClosed?.Invoke(this, EventArgs.Empty);
             }

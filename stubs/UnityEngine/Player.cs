@@ -608,7 +608,7 @@ namespace UnityEngine
                     case Image image:
                         text.Append(image.sprite != null ? " [" + image.sprite.name + "]" : "");
                         text.Append(image.color != Color.white ? " color=" + image.color : "");
-                        text.Append(image.enabled ? "" : " (image off)");
+                        text.Append(image.enabled ? "" : " (disabled)");
                         break;
                     case Text label:
                         text.Append(" \"").Append(label.text.Replace("\n", "\\n")).Append('"');
@@ -618,6 +618,7 @@ namespace UnityEngine
                         break;
                     case CanvasGroup group:
                         text.Append(" alpha=").Append(group.alpha.ToString("0.##", CultureInfo.InvariantCulture));
+                        text.Append(group.interactable ? "" : " (non-interactable)");
                         break;
                 }
             }
