@@ -87,7 +87,7 @@ namespace UnityEngine
         /// <summary>The first component of that type on an object active in the hierarchy.</summary>
         public static Object FindObjectOfType(Type type)
         {
-            return Player.Objects
+            return Player.objects.ToArray()
                 .Where(go => go.activeInHierarchy)
                 .SelectMany(go => go.components)
                 .FirstOrDefault(c => !c.isDestroyed && type.IsInstanceOfType(c));

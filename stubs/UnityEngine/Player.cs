@@ -31,12 +31,7 @@ namespace UnityEngine
         internal static KeyCode keyDown = KeyCode.None;
         internal static double time;
 
-        public static int FrameCount { get; private set; }
-
-        internal static IEnumerable<GameObject> Objects
-        {
-            get { return objects.ToArray(); }
-        }
+        private static int frameCount;
 
         public static void Log(string message)
         {
@@ -63,8 +58,8 @@ namespace UnityEngine
 
         /// <summary>
         /// Destroys every root not kept by DontDestroyOnLoad, builds the scene with no messages sent,
-        /// fills the serialized fields left empty as Unity's loading does, then sends Awake and
-        /// OnEnable to the new objects active in the hierarchy, in the order they were made.
+        /// then sends Awake and OnEnable to the new objects active in the hierarchy, in the order
+        /// they were made.
         /// </summary>
         public static void LoadScene(int index)
         {
@@ -88,13 +83,6 @@ namespace UnityEngine
                 loading = false;
             }
             var created = objects.Skip(first).ToList();
-            foreach (var component in created.SelectMany(go => go.components))
-            {
-                if (component.GetType().Assembly != typeof(Player).Assembly)
-                {
-                    FillDefaults(component, 0);
-                }
-            }
             foreach (var go in created)
             {
                 if (go.activeInHierarchy)
@@ -116,68 +104,10 @@ namespace UnityEngine
             pendingScene = -1;
             keyDown = KeyCode.None;
             time = 0;
-            FrameCount = 0;
+            frameCount = 0;
             Application.HasQuit = false;
             Audio.AudioMixer.transitions.Clear();
             GoogleMobileAds.Api.RewardBasedVideoAd.Forget();
-        }
-
-        /// <summary>A serialized field Unity never leaves null: strings, arrays, lists and [Serializable] classes.</summary>
-        private static void FillDefaults(object target, int depth)
-        {
-            if (depth > 7)
-            {
-                return;
-            }
-            for (var type = target.GetType(); type != null && type != typeof(MonoBehaviour) && type != typeof(object); type = type.BaseType)
-            {
-                foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    if (!(field.IsPublic || field.IsDefined(typeof(SerializeField))) || field.IsDefined(typeof(NonSerializedAttribute)) || field.IsInitOnly ||
-                        typeof(Delegate).IsAssignableFrom(field.FieldType) || typeof(Object).IsAssignableFrom(field.FieldType))
-                    {
-                        continue;
-                    }
-                    var fieldType = field.FieldType;
-                    var value = field.GetValue(target);
-                    if (value == null)
-                    {
-                        if (fieldType == typeof(string))
-                        {
-                            value = "";
-                        }
-                        else if (fieldType.IsArray)
-                        {
-                            value = Array.CreateInstance(fieldType.GetElementType(), 0);
-                        }
-                        else if (IsSerializableClass(fieldType) || (fieldType.IsGenericType && fieldType.GetGenericTypeDefinition() == typeof(List<>)))
-                        {
-                            value = Activator.CreateInstance(fieldType);
-                        }
-                        field.SetValue(target, value);
-                    }
-                    if (value != null && IsSerializableClass(fieldType))
-                    {
-                        FillDefaults(value, depth + 1);
-                    }
-                    else if (value is IList list && fieldType.IsArray && IsSerializableClass(fieldType.GetElementType()))
-                    {
-                        foreach (var element in list)
-                        {
-                            if (element != null)
-                            {
-                                FillDefaults(element, depth + 1);
-                            }
-                        }
-                    }
-                }
-            }
-        }
-
-        private static bool IsSerializableClass(Type type)
-        {
-            return type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && !type.IsAbstract &&
-                type.Assembly != typeof(object).Assembly && type.GetConstructor(Type.EmptyTypes) != null;
         }
 
         #endregion
@@ -357,10 +287,10 @@ namespace UnityEngine
                     break;
                 case IEnumerator nested:
                     coroutine.waitFor = coroutine.owner.StartCoroutine(nested);
-                    coroutine.resumeFrame = FrameCount + 1;
+                    coroutine.resumeFrame = frameCount + 1;
                     break;
                 default:
-                    coroutine.resumeFrame = FrameCount + 1;
+                    coroutine.resumeFrame = frameCount + 1;
                     break;
             }
         }
@@ -375,7 +305,7 @@ namespace UnityEngine
             {
                 return time + 1e-6 >= coroutine.resumeTime;
             }
-            return FrameCount >= coroutine.resumeFrame;
+            return frameCount >= coroutine.resumeFrame;
         }
 
         internal static void StopCoroutines(MonoBehaviour behaviour)
@@ -479,7 +409,7 @@ namespace UnityEngine
                 }
             }
             time += FrameTime;
-            FrameCount++;
+            frameCount++;
             Audio.AudioMixer.Advance(time);
             var doomed = destroyQueue.ToList();
             destroyQueue.Clear();
