@@ -116,11 +116,14 @@ public static class Scenes
             "androidBannerUnitId", "ca-app-pub-0000000000000000/1111111111",
             "androidInterstitialUnitId", "ca-app-pub-0000000000000000/2222222222",
             "androidRewardUnitId", "ca-app-pub-0000000000000000/3333333333");
-        var seObject = Obj("SoundEffectManager");
-        Set(seObject.AddComponent<SoundEffectManager>(), "SeAudioSource", seObject.AddComponent<AudioSource>(),
-            "SeAudioClips", Enum.GetNames(typeof(SoundEffectTypes)).Select(n => new AudioClip("se." + n)).ToList());
         var mixer = new AudioMixer("Mixer");
         mixer.SetFloat("masterVolume", 0);
+        mixer.SetFloat("seVolume", 0);
+        var seObject = Obj("SoundEffectManager");
+        var seAudioSource = seObject.AddComponent<AudioSource>();
+        seAudioSource.outputAudioMixerGroup = new AudioMixerGroup(mixer, "SE", "seVolume");
+        Set(seObject.AddComponent<SoundEffectManager>(), "SeAudioSource", seAudioSource,
+            "SeAudioClips", Enum.GetNames(typeof(SoundEffectTypes)).Select(n => new AudioClip("se." + n)).ToList());
         Set(Obj("AudioManager").AddComponent<AudioManager>(), "audioMixer", mixer,
             "volumeDownSnapshot", new AudioMixerSnapshot(mixer, "VolumeDown", new Dictionary<string, float> { ["masterVolume"] = -20 }),
             "volumeUpSnapshot", new AudioMixerSnapshot(mixer, "VolumeUp", new Dictionary<string, float> { ["masterVolume"] = 0 }));

@@ -92,6 +92,7 @@ public class TitleTests
             play.Tap("Title/OptionDialog/OtherApps");
             play.Tap("Title/OptionDialog/Close");
             Assert.False(play.Active("Title/OptionDialog"));
+            Assert.Contains("AudioSource.Play: se.Button at -80 dB", play.Log);
             Assert.Contains("Application.OpenURL: http://studio.example/en/game-privacy-policy", play.Log);
             Assert.Contains("Application.OpenURL: http://play.google.com/store/apps/dev?id=0000000000000000000", play.Log);
 

@@ -1,8 +1,11 @@
-// Stand-ins for Unity's audio: an AudioSource prints the clip it plays; an AudioMixer keeps the
-// floats set on it; a snapshot's TransitionTo moves the mixer to the snapshot's values over game time.
+// Stand-ins for Unity's audio: an AudioSource prints the clip it plays, with the volume of its mixer
+// group when that is lowered; an AudioMixer keeps the floats set on it; a snapshot's TransitionTo
+// moves the mixer to the snapshot's values over game time.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using UnityEngine.Audio;
 
 namespace UnityEngine
 {
@@ -10,9 +13,16 @@ namespace UnityEngine
     {
         public AudioClip clip { get; set; }
 
+        public AudioMixerGroup outputAudioMixerGroup { get; set; }
+
         public void Play()
         {
-            Debug.Log("AudioSource.Play: " + (clip == null ? "no clip" : clip.name));
+            string line = "AudioSource.Play: " + (clip == null ? "no clip" : clip.name);
+            if (outputAudioMixerGroup != null && outputAudioMixerGroup.audioMixer.GetFloat(outputAudioMixerGroup.volumeParameter, out float volume) && volume < 0)
+            {
+                line += " at " + volume.ToString(CultureInfo.InvariantCulture) + " dB";
+            }
+            Debug.Log(line);
         }
     }
 }
@@ -72,6 +82,21 @@ namespace UnityEngine.Audio
                 }
             }
         }
+    }
+
+    public class AudioMixerGroup : Object
+    {
+        /// <summary>Made by the host: the mixer's exposed parameter that holds this group's volume.</summary>
+        public AudioMixerGroup(AudioMixer audioMixer, string name, string volumeParameter)
+        {
+            this.audioMixer = audioMixer;
+            this.name = name;
+            this.volumeParameter = volumeParameter;
+        }
+
+        public AudioMixer audioMixer { get; }
+
+        internal string volumeParameter { get; }
     }
 
     public class AudioMixerSnapshot : Object
