@@ -29,9 +29,10 @@ public class SingletonMonoBehaviour<T> : MonoBehaviour where T : MonoBehaviour
 
     protected virtual void Awake()
     {
-        // A later copy finds instance already set and destroys its whole GameObject, not just this
-        // component.
-        if (instance != null)
+        // A later copy finds instance already set to another object and destroys its whole
+        // GameObject, not just this component. An Instance read before this Awake may have stored
+        // this same object, which is kept.
+        if (instance != null && instance != this)
         {
             Destroy(gameObject);
         }

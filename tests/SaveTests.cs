@@ -28,6 +28,34 @@ public class SaveTests
         }
     }
 
+    /// <summary>A script whose Awake reads the data manager, as a room's does on enable.</summary>
+    private class EarlyReader : MonoBehaviour
+    {
+        private void Awake()
+        {
+            Assert.NotNull(DataManager.Instance);
+        }
+    }
+
+    [Fact]
+    public void AManagerReadBeforeItsAwakeKeepsItsObjectAndLoadsTheSave()
+    {
+        using (var play = new Play())
+        {
+            play.Give(ItemTypes.Item007);
+            Player.RegisterScene(9, () =>
+            {
+                new GameObject("Reader").AddComponent<EarlyReader>();
+                new GameObject("Managers").AddComponent<DataManager>();
+            });
+            play.Load(9);
+
+            Assert.NotNull(Player.Find("Managers"));
+            Assert.Equal("Managers", DataManager.Instance.name);
+            Assert.True(DataManager.Instance.BelongItem(ItemTypes.Item007));
+        }
+    }
+
     [Fact]
     public void AnItemPastTheSavedListReadsAsNone()
     {
