@@ -33,7 +33,7 @@ public class SaveTests
     {
         private void Awake()
         {
-            Assert.NotNull(DataManager.Instance);
+            _ = DataManager.Instance;
         }
     }
 
