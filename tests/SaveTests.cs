@@ -99,8 +99,9 @@ public class SaveTests
         {
             play.Wait(20);
 
+            // Destroying the parent of the first object takes that child too, so ten can drop to eight.
             var created = UniqueObjectManager.CreatedObjects;
-            Assert.InRange(created.Count, 9, 10);
+            Assert.InRange(created.Count, 8, 10);
             Assert.All(created, o => Assert.Matches("^(Cube|Sphere)\\(Clone\\)$", o.name));
             Assert.Contains(created, o => o.transform.parent != null);
             Assert.Contains(UniqueObjectManager.SceneObjects, o => o.transform.localScale != Vector3.one);
